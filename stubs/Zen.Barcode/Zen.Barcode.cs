@@ -18,19 +18,12 @@ namespace Zen.Barcode
         /// </summary>
         public static BarcodeDraw GetSymbology(BarcodeSymbology symbology)
         {
-            return new BarcodeDraw(BarcodeFormat.CODE_128);
+            return new BarcodeDraw();
         }
     }
 
     public class BarcodeDraw
     {
-        BarcodeFormat _format;
-
-        internal BarcodeDraw(BarcodeFormat format)
-        {
-            _format = format;
-        }
-
         /// <summary>
         /// Draws the bars of text, one pixel a module with no margin, exactly maxBarHeight high.
         /// </summary>
@@ -38,7 +31,7 @@ namespace Zen.Barcode
         {
             var writer = new BarcodeWriter
             {
-                Format = _format,
+                Format = BarcodeFormat.CODE_128,
                 Options = new EncodingOptions { Height = maxBarHeight, Margin = 0, PureBarcode = true }
             };
             return writer.Write(text);
