@@ -260,7 +260,7 @@ namespace WinPrinting
                 // 80 units overlaps the text below it.
                 yPosition += intOffset_Large + intOffset_Large;
             }
-            var measureItem = e.Graphics.MeasureString("For Amusement Only", _printFontSmall);
+            var measureItem = e.Graphics.MeasureString("For Amusement Only", _printFontReportDatas);
             e.Graphics.DrawString("For Amusement Only", _printFontReportDatas, System.Drawing.Brushes.Black, (intDocumentSize - measureItem.Width) / 2, yPosition);
             yPosition += intOffset_Smallultra;
 
@@ -333,7 +333,7 @@ namespace WinPrinting
 
 
 
-                e.Graphics.DrawString("Retailer Name : " + _retailerCode, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition, yPosition);
+                e.Graphics.DrawString("Retailer Name : " + _terminalName, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition, yPosition);
                 yPosition += intOffset_Smallultra;
 
                 // The dates use InvariantCulture, so "/" stays a slash on every machine instead of
@@ -353,8 +353,11 @@ namespace WinPrinting
                 e.Graphics.DrawString("Claim Point : " + _claimPoint, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition, yPosition);
                 yPosition += intOffset_Smallultra;
 
-                e.Graphics.DrawString("Commi Point : " + _totalCommiPoint, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition, yPosition);
-                yPosition += intOffset_Smallultra;
+                if (_PrintOptrCommi)
+                {
+                    e.Graphics.DrawString("Commi Point : " + _totalCommiPoint, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition, yPosition);
+                    yPosition += intOffset_Smallultra;
+                }
 
                 e.Graphics.DrawString("NTP Point : " + _totalNTP, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition, yPosition);
                 yPosition += intOffset_Smallultra;
@@ -465,6 +468,7 @@ namespace WinPrinting
                     // intBarcodeHeight.
                     e.Graphics.DrawImage(barcodeImage, (intDocumentSize - barcodeImage.Width * 1.2f) / 2,
                         yPosition, barcodeImage.Width * 1.2f, barcodeImage.Height);
+                    barcodeImage.Dispose();
 
                     // The step uses intBarcodeHeight rather than barcodeImage.Height, so the text
                     // lands below the bars only while the image height matches the requested
@@ -475,7 +479,7 @@ namespace WinPrinting
                     yPosition += intOffset_Smallultra;
                 }
 
-                var measureItem2 = e.Graphics.MeasureString("**Ticket not for sale**", _printFontSmall);
+                var measureItem2 = e.Graphics.MeasureString("**Ticket not for sale**", _printFontReportDatas);
                 e.Graphics.DrawString("**Ticket not for sale**", _printFontReportDatas, System.Drawing.Brushes.Black, (intDocumentSize - measureItem2.Width) / 2, yPosition);
                 yPosition += intOffset_Smallultra;
 

@@ -91,9 +91,14 @@ namespace WinPrinting.Tests
             var lines = Print(() => new WinPrint().PrintSaleReport("Lucky Seven", "R-1001", "Corner Shop",
                 new DateTime(2026, 12, 1), new DateTime(2026, 12, 13), 1500m, 900m, 850m, 75m, 10m, 525m, Now, null));
 
-            Assert.Equal(new[] { "For Amusement Only", "Lucky Seven", "RETAILER SALE REPORT", "Retailer Name : R-1001",
+            Assert.Equal(new[] { "For Amusement Only", "Lucky Seven", "RETAILER SALE REPORT", "Retailer Name : Corner Shop",
                 "From Date : 2026/12/01", "To Date : 2026/12/13", "Sale Point : 1500", "Win Point : 900",
                 "Claim Point : 850", "Commi Point : 75", "NTP Point : 525", "Report As On : 2026/12/13 05:05:42 PM" }, lines);
+
+            lines = Print(() => new WinPrint().PrintSaleReport("Lucky Seven", "R-1001", "Corner Shop",
+                new DateTime(2026, 12, 1), new DateTime(2026, 12, 13), 1500m, 900m, 850m, 75m, 10m, 525m, Now, null, false));
+
+            Assert.Equal(new[] { "Claim Point : 850", "NTP Point : 525" }, lines.Skip(8).Take(2));
         }
 
         [Fact]
