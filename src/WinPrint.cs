@@ -389,26 +389,25 @@ namespace WinPrinting
                 e.Graphics.DrawString( "Total Point :  " + _totalSalePoint, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition, yPosition);
                 yPosition += intOffset_Smallultra;
 
-                // Column offsets for the ticket item table. In two-column mode, Item and point sit
+                // Column width of the ticket item table. In two-column mode, Item and point sit
                 // at x = 10, 60, 110 and 160. In one-column mode they sit at 10 and 110.
-                int _TwoRowCol1 = 50;
-                int _TwoRowCol2 = 15;
+                int columnWidth = 50;
 
                 if (_DoubleRow)
                 {
                     e.Graphics.DrawString("Item", _printFontReportDatas, System.Drawing.Brushes.Black, xPosition
                         , yPosition);
-                    e.Graphics.DrawString("point", _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + _TwoRowCol1, yPosition);
-                    e.Graphics.DrawString("Item", _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + _TwoRowCol1 * 2
+                    e.Graphics.DrawString("point", _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + columnWidth, yPosition);
+                    e.Graphics.DrawString("Item", _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + columnWidth * 2
                       , yPosition);
-                    e.Graphics.DrawString("point", _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + _TwoRowCol1 * 3, yPosition);
+                    e.Graphics.DrawString("point", _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + columnWidth * 3, yPosition);
                 }
                 else
                 {
                     e.Graphics.DrawString("Item", _printFontReportDatas, System.Drawing.Brushes.Black, xPosition
                        , yPosition);
                     e.Graphics.DrawString("point", _printFontReportDatas, System.Drawing.Brushes.Black,
-                        xPosition + _TwoRowCol1 + _TwoRowCol1, yPosition);
+                        xPosition + columnWidth + columnWidth, yPosition);
                 }
                 // The heading row uses the taller step (18). Two-column data rows use 13, and
                 // one-column data rows use 18.
@@ -425,12 +424,12 @@ namespace WinPrinting
                     {
                         e.Graphics.DrawString(_details[j].Item, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition
                             , yPosition);
-                        e.Graphics.DrawString(_details[j].Point, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + _TwoRowCol1, yPosition);
+                        e.Graphics.DrawString(_details[j].Point, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + columnWidth, yPosition);
                         if (j < rownum - 1)
                         {
-                            e.Graphics.DrawString(_details[j + 1].Item, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + _TwoRowCol1 * 2
+                            e.Graphics.DrawString(_details[j + 1].Item, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + columnWidth * 2
                              , yPosition);
-                            e.Graphics.DrawString(_details[j + 1].Point, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + _TwoRowCol1 * 3, yPosition);
+                            e.Graphics.DrawString(_details[j + 1].Point, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + columnWidth * 3, yPosition);
 
                         }
 
@@ -445,7 +444,7 @@ namespace WinPrinting
                         e.Graphics.DrawString(_details[j].Item, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition
                             , yPosition);
                         e.Graphics.DrawString(_details[j].Point, _printFontReportDatas, System.Drawing.Brushes.Black,
-                            xPosition + _TwoRowCol1 + _TwoRowCol1, yPosition);
+                            xPosition + columnWidth + columnWidth, yPosition);
 
                         yPosition = yPosition + intOffset_Small;
                     }
