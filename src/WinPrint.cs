@@ -413,19 +413,19 @@ namespace WinPrinting
                 // one-column data rows use 18.
                 yPosition += intOffset_Small;
 
-                int rownum = _details.Count;
+                int itemCount = _details.Count;
 
                 if (_DoubleRow)
                 {
                     // Takes items in pairs, left then right, so 5 items fill 3 rows. The check
-                    // against rownum - 1 leaves the right half of the last row empty when the
+                    // against itemCount - 1 leaves the right half of the last row empty when the
                     // count is odd.
-                    for (int j = 0; j < rownum; j = j + 2)
+                    for (int j = 0; j < itemCount; j = j + 2)
                     {
                         e.Graphics.DrawString(_details[j].Item, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition
                             , yPosition);
                         e.Graphics.DrawString(_details[j].Point, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + columnWidth, yPosition);
-                        if (j < rownum - 1)
+                        if (j < itemCount - 1)
                         {
                             e.Graphics.DrawString(_details[j + 1].Item, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition + columnWidth * 2
                              , yPosition);
@@ -439,7 +439,7 @@ namespace WinPrinting
                 }
                 else
                 {
-                    for (int j = 0; j < rownum; j++)
+                    for (int j = 0; j < itemCount; j++)
                     {
                         e.Graphics.DrawString(_details[j].Item, _printFontReportDatas, System.Drawing.Brushes.Black, xPosition
                             , yPosition);
@@ -473,13 +473,13 @@ namespace WinPrinting
                     // lands below the bars only while the image height matches the requested
                     // height.
                     yPosition += intBarcodeHeight + intOffset_Small;
-                    var measureItem1 = e.Graphics.MeasureString(_barcode, _printBarcode);
-                    e.Graphics.DrawString(_barcode, _printBarcode, System.Drawing.Brushes.Black, (intDocumentSize - measureItem1.Width) / 2, yPosition);
+                    var measureItemBarcode = e.Graphics.MeasureString(_barcode, _printBarcode);
+                    e.Graphics.DrawString(_barcode, _printBarcode, System.Drawing.Brushes.Black, (intDocumentSize - measureItemBarcode.Width) / 2, yPosition);
                     yPosition += intOffset_Smallultra;
                 }
 
-                var measureItem2 = e.Graphics.MeasureString("**Ticket not for sale**", _printFontReportDatas);
-                e.Graphics.DrawString("**Ticket not for sale**", _printFontReportDatas, System.Drawing.Brushes.Black, (intDocumentSize - measureItem2.Width) / 2, yPosition);
+                var measureItemFooter = e.Graphics.MeasureString("**Ticket not for sale**", _printFontReportDatas);
+                e.Graphics.DrawString("**Ticket not for sale**", _printFontReportDatas, System.Drawing.Brushes.Black, (intDocumentSize - measureItemFooter.Width) / 2, yPosition);
                 yPosition += intOffset_Smallultra;
 
                 // The duplicate mark goes last, under the footer, and only on reprints flagged by
